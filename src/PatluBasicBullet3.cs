@@ -1,0 +1,78 @@
+using UnityEngine;
+public class PatluBasicBullet3 : MonoBehaviour
+{
+    public GameObject collidingExplosionHomingMissile;
+    public GameObject groundExplosion;
+
+    private GameObject target;
+
+    public float rotationSpeed;
+
+    private Quaternion rotateToTarget;
+
+    private Vector3 dir;
+
+    private Rigidbody2D rb;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The target is chosen once at spawn as the first object found with the Enemy tag; Update
+        // keeps chasing that same object.
+        target = GameObject.FindGameObjectWithTag("Enemy"); rb = GetComponent<Rigidbody2D>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Velocity points straight at the target at 10 units per second. Slerp only eases the
+        // sprite's facing, so rotationSpeed never bends the path.
+        dir = (target.transform.position - transform.position).normalized;
+        float dire = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
+        rotateToTarget = Quaternion.AngleAxis(dire, Vector3.forward);
+        transform.rotation = Quaternion.Slerp(transform.rotation, rotateToTarget, Time.deltaTime * rotationSpeed);
+        rb.velocity = new Vector2(dir.x * 10, dir.y * 10);
+        // Boss health must drop below zero, not just reach it. Every live missile runs this check
+        // each frame.
+        if (MainBossHealthBarScript.health<0)
+        {
+            Destroy(GameObject.FindWithTag("GroundEnemy"));
+            LevelControlScript.instance.youWin();
+
+
+        }
+
+        
+    }
+
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.tag.Equals("Enemy"))
+        {
+            EnemyHealth.healthAmount -= 0.5f;
+            Destroy(col.gameObject);
+            Destroy(gameObject);
+            Instantiate(collidingExplosionHomingMissile, transform.position, Quaternion.identity);
+        }
+
+        if (col.gameObject.tag.Equals("SinEnemy"))
+        {
+            Destroy(col.gameObject);
+            Destroy(gameObject);
+
+
+        }
+        
+        if (col.gameObject.tag.Equals("GroundEnemy"))
+        {
+            // Each missile hit takes 50 from the shared static boss health.
+            MainBossHealthBarScript.health -= 50;
+            Destroy(gameObject);
+            Instantiate(collidingExplosionHomingMissile, transform.position, Quaternion.identity);
+
+
+
+        }
+    }
+}
