@@ -145,7 +145,6 @@ public class Player : MonoBehaviour
         {
             MissileCount += 2;
             Destroy(col.gameObject);
-            Destroy(gameObject);
 
         }
 

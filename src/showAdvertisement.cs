@@ -15,7 +15,7 @@ public class showAdvertisement : MonoBehaviour
         {
             ShowOptions options = new ShowOptions();
             options.resultCallback = HandleAdResult;
-            Advertisement.Show("rewardedVideo");
+            Advertisement.Show("rewardedVideo", options);
             
 
 
