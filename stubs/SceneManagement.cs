@@ -13,7 +13,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, float resumeAt)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+        static readonly List<Routine> routines = new List<Routine>();
         static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
 
         // Empties the scene and sets time, input, the ad service and the URL record back to their start.
@@ -45,7 +45,7 @@ namespace UnityEngine.SceneManagement
                 Call(script, "Update");
             routines.RemoveAll(r => r.owner.removed);
             for (int i = 0; i < routines.Count; i++)
-                if (routines[i].owner.gameObject.activeSelf && Time.time >= routines[i].resumeAt && !Resume(routines[i].owner, routines[i].routine))
+                if (routines[i].owner.gameObject.activeSelf && Time.time >= routines[i].resumeAt && !routines[i].Resume())
                     routines.RemoveAt(i--);
             foreach (GameObject o in objects.Where(o => o.activeSelf && o.GetComponent<Rigidbody2D>() != null))
                 o.transform.position += (Vector3)o.GetComponent<Rigidbody2D>().velocity * Time.deltaTime;
@@ -58,21 +58,27 @@ namespace UnityEngine.SceneManagement
             objects.RemoveAll(o => o.removed);
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {
-            routines.Add((owner, routine, 0f));
-            if (!Resume(owner, routine))
-                routines.RemoveAt(routines.Count - 1);
+            Routine routine = new Routine { owner = owner, body = body };
+            if (routine.Resume())
+                routines.Add(routine);
         }
 
-        // Runs a coroutine to its next yield and sets when it goes on; false once it has ended.
-        static bool Resume(MonoBehaviour owner, IEnumerator routine)
+        class Routine
         {
-            bool more = false;
-            Guard(owner, "coroutine", () => more = routine.MoveNext());
-            int at = routines.FindIndex(r => r.routine == routine);
-            routines[at] = (owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0f));
-            return more;
+            public MonoBehaviour owner;
+            public IEnumerator body;
+            public float resumeAt;
+
+            // Runs the coroutine to its next yield and sets when it goes on; false once it has ended.
+            public bool Resume()
+            {
+                bool more = false;
+                Guard(owner, "coroutine", () => more = body.MoveNext());
+                resumeAt = Time.time + ((body.Current as WaitForSeconds)?.seconds ?? 0f);
+                return more;
+            }
         }
 
         // Two circle colliders that begin to overlap send a trigger message where either is a
