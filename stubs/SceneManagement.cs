@@ -35,7 +35,7 @@ namespace UnityEngine.SceneManagement
             Time.frameCount++;
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            List<MonoBehaviour> scripts = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            MonoBehaviour[] scripts = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (MonoBehaviour script in scripts.Where(s => !s.started))
             {
                 script.started = true;
@@ -47,8 +47,8 @@ namespace UnityEngine.SceneManagement
             for (int i = 0; i < routines.Count; i++)
                 if (routines[i].owner.gameObject.activeSelf && Time.time >= routines[i].resumeAt && !routines[i].Resume())
                     routines.RemoveAt(i--);
-            foreach (GameObject o in objects.Where(o => o.activeSelf && o.GetComponent<Rigidbody2D>() != null))
-                o.transform.position += (Vector3)o.GetComponent<Rigidbody2D>().velocity * Time.deltaTime;
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
+                body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             Contacts();
             foreach (GameObject o in objects.Where(o => o.destroyAt <= Time.time))
             {
@@ -85,10 +85,10 @@ namespace UnityEngine.SceneManagement
         // trigger, a collision message otherwise, to the scripts of both objects.
         static void Contacts()
         {
-            List<CircleCollider2D> colliders = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<CircleCollider2D>()).ToList();
+            CircleCollider2D[] colliders = Object.FindObjectsOfType<CircleCollider2D>();
             var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
-                for (int j = i + 1; j < colliders.Count; j++)
+            for (int i = 0; i < colliders.Length; i++)
+                for (int j = i + 1; j < colliders.Length; j++)
                 {
                     CircleCollider2D a = colliders[i], b = colliders[j];
                     Vector3 apart = a.transform.position - b.transform.position;
