@@ -29,7 +29,7 @@ public class PlayerBullet : MonoBehaviour
         rb.velocity = new Vector2(velX, velY);
         Destroy(gameObject,3f);
 
-        if (MainBossHealthBarScript.health < 0)
+        if (MainBossHealthBarScript.health < 0 && GameObject.FindWithTag("GroundEnemy"))
         {
             MusicSource.Play();
             Destroy(GameObject.FindWithTag("GroundEnemy"));
@@ -57,7 +57,7 @@ public class PlayerBullet : MonoBehaviour
         if (col.gameObject.tag.Equals("GroundEnemy"))
         {
             // Each hit takes 60 from boss health. The win check in Update fires once health falls
-            // below zero.
+            // below zero while the boss is there.
             MainBossHealthBarScript.health -= 60;
 
             Destroy(gameObject);

@@ -19,7 +19,7 @@ public class PlayerHomingMissile : MonoBehaviour
     void Start()
     {
         // The target is chosen once at spawn as the first object found with the Enemy tag; Update
-        // keeps chasing that same object.
+        // keeps chasing that same object while it lives.
         target = GameObject.FindGameObjectWithTag("Enemy"); rb = GetComponent<Rigidbody2D>();
 
     }
@@ -29,14 +29,18 @@ public class PlayerHomingMissile : MonoBehaviour
     {
         // Velocity points straight at the target at 10 units per second. Slerp only eases the
         // sprite's facing, so rotationSpeed never bends the path.
-        dir = (target.transform.position - transform.position).normalized;
-        float dire = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
-        rotateToTarget = Quaternion.AngleAxis(dire, Vector3.forward);
-        transform.rotation = Quaternion.Slerp(transform.rotation, rotateToTarget, Time.deltaTime * rotationSpeed);
-        rb.velocity = new Vector2(dir.x * 10, dir.y * 10);
-        // Boss health must drop below zero, not just reach it. Every live missile runs this check
-        // each frame.
-        if (MainBossHealthBarScript.health < 0)
+        // With no target left, the missile flies on at its last velocity.
+        if (target)
+        {
+            dir = (target.transform.position - transform.position).normalized;
+            float dire = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
+            rotateToTarget = Quaternion.AngleAxis(dire, Vector3.forward);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotateToTarget, Time.deltaTime * rotationSpeed);
+            rb.velocity = new Vector2(dir.x * 10, dir.y * 10);
+        }
+        // Boss health must drop below zero, not just reach it. The first frame that finds the boss
+        // still there wins.
+        if (MainBossHealthBarScript.health < 0 && GameObject.FindWithTag("GroundEnemy"))
         {
             Destroy(GameObject.FindWithTag("GroundEnemy"));
             LevelControlScript.instance.youWin();

@@ -38,9 +38,9 @@ public class YellowBullet : MonoBehaviour
         Destroy(gameObject, 3);
 
 
-        // Strictly below zero, so health exactly 0 does not yet win; every live bullet runs this
-        // check.
-        if (MainBossHealthBarScript.health < 0)
+        // Strictly below zero, so health exactly 0 does not yet win; the first frame that finds the
+        // boss still there wins.
+        if (MainBossHealthBarScript.health < 0 && GameObject.FindWithTag("GroundEnemy"))
         {
             MusicSource.Play();
             Destroy(GameObject.FindWithTag("GroundEnemy"));

@@ -10,8 +10,8 @@ public class showAdvertisement : MonoBehaviour
 
     public void NonSkipableAd()
     {
-        // Show runs only when an ad is ready. Otherwise the call does nothing.
-        if (Advertisement.IsReady())
+        // Show runs only when the rewarded ad is ready. Otherwise the call does nothing.
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             ShowOptions options = new ShowOptions();
             options.resultCallback = HandleAdResult;

@@ -18,7 +18,7 @@ namespace UnityEngine.Advertisements
         public static readonly List<string> Shown = new List<string>();
 
         public static void Initialize(string gameId) => initialized = true;
-        public static bool IsReady() => initialized;
+        public static bool IsReady(string placementId = null) => initialized;
         public static void Show() => Show("default");
 
         public static void Show(string placementId, ShowOptions options = null)

@@ -176,6 +176,12 @@ public class JobTests
         Spawn(level.missile, 6f, 3f);
         Frames(1);
         Assert.Equal(1000f - bossDamage, MainBossHealthBarScript.health);
+        Object.Destroy(level.enemies[1]);
+        Frames(1);
+        Spawn(level.missile, -3f, -6f);
+        MainBossHealthBarScript.health = -1f;
+        Frames(1);
+        Assert.True(level.winScreen.activeSelf);
     }
 
     [Fact]
@@ -194,6 +200,10 @@ public class JobTests
         Frames(1);
         Assert.False(level.boss);
         Assert.True(level.winScreen.activeSelf);
+        level.winScreen.SetActive(false);
+        Spawn(level.yellowBullet, -6f, -4f);
+        Frames(1);
+        Assert.False(level.winScreen.activeSelf);
     }
 
     [Fact]
