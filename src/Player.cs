@@ -90,7 +90,7 @@ public class Player : MonoBehaviour
         // GetButtonDown fires one bullet per press, not per held frame.
         if (CrossPlatformInputManager.GetButtonDown("Fire1"))
         {
-            Rigidbody2D bulletInstance = Instantiate(bullet, gun.position, gun.rotation) as Rigidbody2D;
+            Rigidbody2D bulletInstance = Instantiate(bullet, gun.position, gun.rotation);
             bulletInstance.AddForce(gun.up * bulletSpeed);
 
 
@@ -105,7 +105,7 @@ public class Player : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonDown("Missile1") && MissileCount > 0)
         {
             MissileCount -= 1;
-            Rigidbody2D bulletInstance = Instantiate(missile, MissileSlot.position, MissileSlot.rotation) as Rigidbody2D;
+            Rigidbody2D bulletInstance = Instantiate(missile, MissileSlot.position, MissileSlot.rotation);
             bulletInstance.AddForce(MissileSlot.up * bulletSpeed);
 
 

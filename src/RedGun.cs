@@ -54,7 +54,7 @@ public class RedGun : MonoBehaviour
         // frame.
         if (CrossPlatformInputManager.GetButton("Fire1"))
         {
-            Rigidbody2D bulletInstance = Instantiate(bullet1, gun1.position, gun1.rotation) as Rigidbody2D;
+            Rigidbody2D bulletInstance = Instantiate(bullet1, gun1.position, gun1.rotation);
             bulletInstance.AddForce(gun1.up * bulletSpeed);
 
 
