@@ -105,8 +105,8 @@ public class Player : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonDown("Missile1") && MissileCount > 0)
         {
             MissileCount -= 1;
-            Rigidbody2D bulletInstance = Instantiate(missile, MissileSlot.position, MissileSlot.rotation);
-            bulletInstance.AddForce(MissileSlot.up * bulletSpeed);
+            Rigidbody2D missileInstance = Instantiate(missile, MissileSlot.position, MissileSlot.rotation);
+            missileInstance.AddForce(MissileSlot.up * bulletSpeed);
 
 
 

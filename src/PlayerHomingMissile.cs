@@ -33,8 +33,8 @@ public class PlayerHomingMissile : MonoBehaviour
         if (target)
         {
             dir = (target.transform.position - transform.position).normalized;
-            float dire = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
-            rotateToTarget = Quaternion.AngleAxis(dire, Vector3.forward);
+            float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
+            rotateToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotateToTarget, Time.deltaTime * rotationSpeed);
             rb.velocity = new Vector2(dir.x * 10, dir.y * 10);
         }
