@@ -34,10 +34,6 @@ public class YellowBullet : MonoBehaviour
         Destroy(gameObject, 3);
 
 
-        rb.velocity = new Vector2(velX, velY);
-        Destroy(gameObject, 3);
-
-
         // Strictly below zero, so health exactly 0 does not yet win; the first frame that finds the
         // boss still there wins.
         if (MainBossHealthBarScript.health < 0 && GameObject.FindWithTag("GroundEnemy"))
