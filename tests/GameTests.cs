@@ -1,5 +1,5 @@
-// A test a job of the game and of the branches it rests on, on a fresh level as the example builds
-// it. The scripts keep static state, so the tests run one at a time.
+// A test for each thing the game does and for the branches it rests on, on a fresh level as the
+// example builds it. The scripts keep static state, so the tests run one at a time.
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     // A fresh level after its first frame, when every script has started.
     static Level Begin(bool patlu = false)
